@@ -81,6 +81,26 @@ namespace Autodesk.AutoCAD.MacroRecorder
         public override bool Visible { get { return false; } }
     }
 
+    public class SysvarState
+    {
+    }
+
+    public abstract class ExplicitStateDisabler
+    {
+        private Type m_stateType;
+        protected string m_identifier;
+
+        protected ExplicitStateDisabler(Type stateType)
+        {
+            m_stateType = stateType;
+        }
+
+        public bool Disables(Type stateType, string identifier)
+        {
+            return stateType == m_stateType && identifier == m_identifier;
+        }
+    }
+
     public class SysvarStateDisabler : ExplicitStateDisabler
     {
         private string m_sysvar;
